@@ -1,0 +1,99 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public class CollectL1 : MonoBehaviour
+{
+    public string StarTaken;
+    public GameObject Music;
+    public int SellMoney;
+    public int checkme;
+    public string Island;
+
+    public CollectL1() { SellMoney = 5; Island = "Normal"; }
+
+    public virtual void Awake()
+    {
+        // Awake deducts the coins with no check of its own, so the balance check in
+        // ButtonsManager.Lv1Button must come before the spawn.
+        StarTaken = Globals.GridAreaSelected;
+        Music = GameObject.FindGameObjectWithTag("Drums");
+        Globals.Biscuits -= 10;
+        Globals.MusicStarted = 1;
+    }
+
+    public virtual void Start()
+    {
+        if (Application.loadedLevelName == "Island1")
+        {
+            Island = "Normal";
+        }
+        if (Application.loadedLevelName == "Island2")
+        {
+            Island = "Plasma";
+        }
+        if (Application.loadedLevelName == "Island3")
+        {
+            Island = "Rock";
+        }
+        if (Application.loadedLevelName == "TestScene")
+        {
+            Island = "Test";
+        }
+    }
+
+    public virtual void Update()
+    {
+        bool local = true;
+        GameObject.FindGameObjectWithTag(StarTaken).GetComponent<SpriteRenderer>().enabled = false;
+        GameObject.FindGameObjectWithTag(StarTaken).GetComponent<BoxCollider2D>().enabled = false;
+        // The sell dialog answers through the shared SellYes and SellNo flags; only a member
+        // clicked first, with checkme 1, acts on them and clears them.
+        if (checkme == 1)
+        {
+            if (Globals.SellNo == local)
+            {
+                Globals.SellNo = false;
+                Globals.SellMe = false;
+                checkme = 0;
+            }
+            if (Globals.SellYes == local)
+            {
+                Globals.SellYes = false;
+                Globals.SellMe = false;
+                // A sale saves coins and marks the cell "Star" under Island + cell, freeing it for
+                // reuse.
+                Globals.Biscuits += SellMoney;
+                PlayerPrefs.SetInt("Coins", Globals.Biscuits);
+                checkme = 0;
+                PlayerPrefs.SetString(Boo.Lang.Runtime.RuntimeServices.op_Addition(Island, StarTaken), "Star");
+                Destroy(gameObject);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Passive income: 4 progress per call, saved at once.
+    /// </summary>
+    public void EARN()
+    {
+        Globals.LevelUpProgress += 4;
+        PlayerPrefs.SetInt("LevelUpProgress", Globals.LevelUpProgress);
+    }
+
+    public virtual void OnMouseDown()
+    {
+        checkme = 1;
+        Globals.SellMe = true;
+        Globals.SellAmount = SellMoney;
+    }
+
+    /// <summary>
+    /// Main is not a Unity message, so EARN repeats every 20 seconds only if something calls Main.
+    /// </summary>
+    public virtual void Main()
+    {
+        InvokeRepeating("EARN", 0, 20);
+    }
+}

@@ -1,0 +1,98 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public class CollectL5 : MonoBehaviour
+{
+    public string StarTaken;
+    public GameObject Music;
+    public int SellMoney;
+    public int checkme;
+    public string Island;
+
+    public CollectL5() { SellMoney = 60; Island = "Normal"; }
+
+    public virtual void Start()
+    {
+        // Separate ifs; an unlisted scene stays "Normal".
+        if (Application.loadedLevelName == "Island1")
+        {
+            Island = "Normal";
+        }
+        if (Application.loadedLevelName == "Island2")
+        {
+            Island = "Plasma";
+        }
+        if (Application.loadedLevelName == "Island3")
+        {
+            Island = "Rock";
+        }
+        if (Application.loadedLevelName == "TestScene")
+        {
+            Island = "Test";
+        }
+    }
+
+    public virtual void Awake()
+    {
+        // Deducts 110 coins without checking; Lv5Button must have checked the balance first.
+        StarTaken = Globals.GridAreaSelected;
+        Music = GameObject.FindGameObjectWithTag("Piano");
+        Globals.Biscuits -= 110;
+        Globals.MusicStarted = 1;
+    }
+
+    public virtual void Update()
+    {
+        bool local = true;
+        GameObject.FindGameObjectWithTag(StarTaken).GetComponent<SpriteRenderer>().enabled = false;
+        GameObject.FindGameObjectWithTag(StarTaken).GetComponent<BoxCollider2D>().enabled = false;
+        // Reacts only after its own OnMouseDown has set checkme; the shared answer flags are reset
+        // once they are used.
+        if (checkme == 1)
+        {
+            if (Globals.SellNo == local)
+            {
+                Globals.SellNo = false;
+                Globals.SellMe = false;
+                checkme = 0;
+            }
+            if (Globals.SellYes == local)
+            {
+                Globals.SellYes = false;
+                Globals.SellMe = false;
+                // A sale adds 60 coins, saves them, marks the cell "Star" and removes this member.
+                Globals.Biscuits += SellMoney;
+                PlayerPrefs.SetInt("Coins", Globals.Biscuits);
+                checkme = 0;
+                PlayerPrefs.SetString(Boo.Lang.Runtime.RuntimeServices.op_Addition(Island, StarTaken), "Star");
+                Destroy(gameObject);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Adds 10 progress per call, 30 per minute at the 20-second interval.
+    /// </summary>
+    public void EARN()
+    {
+        Globals.LevelUpProgress += 10;
+        PlayerPrefs.SetInt("LevelUpProgress", Globals.LevelUpProgress);
+    }
+
+    public virtual void OnMouseDown()
+    {
+        checkme = 1;
+        Globals.SellMe = true;
+        Globals.SellAmount = SellMoney;
+    }
+
+    /// <summary>
+    /// The repeat starts only when something calls Main; Unity never invokes it by name.
+    /// </summary>
+    public virtual void Main()
+    {
+        InvokeRepeating("EARN", 0, 20);
+    }
+}
