@@ -3,14 +3,45 @@ using UnityEngine;
 [System.Serializable]
 public class Globals : MonoBehaviour {
 
-    static bool CropMenuActive = true;
-    static bool BandMenuActive = true;
+    public static bool CropMenuActive = true;
+    public static bool BandMenuActive = true;
     
     /// <summary>
     /// Starts on square A1.
     /// </summary>
-    static string GridAreaSelected = "A1";
-    static int Level = 10;
-    static int SellAmount = 5;
+    public static string GridAreaSelected = "A1";
+    public static int Level = 10;
+    public static int SellAmount = 5;
+
+    public static bool TutorialCropClicked;
+    public static bool WheatSelectedTutorial;
+    public static bool WheatSelected;
+    public static bool CabbageSelected;
+    public static bool CarrotSelected;
+    public static bool CornSelected;
+    public static bool DigSelected;
+    public static bool BandL1;
+    public static bool BandL2;
+    public static bool BandL3;
+    public static bool BandL4;
+    public static bool BandL5;
+    public static bool BandL6;
+    public static bool GridActivated;
+    public static bool BandButtonOn;
+    public static bool SellNo;
+    public static bool SellYes;
+    public static bool SellMe;
+    public static bool HarvestTutorial;
+    public static bool GridChosen;
+    /// <summary>
+    /// Nothing sets it; tile clicks place items only while it is true.
+    /// </summary>
+    public static bool MainGame = true;
+
+    public static int Biscuits;
+    public static int AdCounter;
+    public static int LevelUpProgress;
+    public static int MusicStarted;
+    public static int Secret;
     public virtual void Main () {}
 }
