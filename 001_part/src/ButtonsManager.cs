@@ -55,6 +55,7 @@ public class ButtonsManager : MonoBehaviour
         Globals.CornSelected = false;
         Globals.DigSelected = false;
         Globals.CropMenuActive = true;
+        Globals.GridActivated = true;
     }
 
     public virtual void CabbageButton()
@@ -65,6 +66,7 @@ public class ButtonsManager : MonoBehaviour
         Globals.CornSelected = false;
         Globals.DigSelected = false;
         Globals.CropMenuActive = true;
+        Globals.GridActivated = true;
     }
 
     public virtual void CarrotButton()
@@ -75,6 +77,7 @@ public class ButtonsManager : MonoBehaviour
         Globals.CornSelected = false;
         Globals.DigSelected = false;
         Globals.CropMenuActive = true;
+        Globals.GridActivated = true;
     }
 
     public virtual void CornButton()
@@ -85,6 +88,7 @@ public class ButtonsManager : MonoBehaviour
         Globals.CornSelected = true;
         Globals.DigSelected = false;
         Globals.CropMenuActive = true;
+        Globals.GridActivated = true;
     }
 
     /// <summary>
@@ -102,6 +106,7 @@ public class ButtonsManager : MonoBehaviour
             Globals.BandL5 = false;
             Globals.BandL6 = false;
             Globals.BandMenuActive = true;
+            Globals.GridActivated = true;
         }
         else
         {
@@ -122,6 +127,7 @@ public class ButtonsManager : MonoBehaviour
             Globals.BandL5 = false;
             Globals.BandL6 = false;
             Globals.BandMenuActive = true;
+            Globals.GridActivated = true;
         }
         else
         {
@@ -141,6 +147,7 @@ public class ButtonsManager : MonoBehaviour
             Globals.BandL5 = false;
             Globals.BandL6 = false;
             Globals.BandMenuActive = true;
+            Globals.GridActivated = true;
         }
         else
         {
@@ -160,6 +167,7 @@ public class ButtonsManager : MonoBehaviour
             Globals.BandL5 = false;
             Globals.BandL6 = false;
             Globals.BandMenuActive = true;
+            Globals.GridActivated = true;
         }
         else
         {
@@ -179,6 +187,7 @@ public class ButtonsManager : MonoBehaviour
             Globals.BandL5 = true;
             Globals.BandL6 = false;
             Globals.BandMenuActive = true;
+            Globals.GridActivated = true;
         }
         else
         {
@@ -204,6 +213,7 @@ public class ButtonsManager : MonoBehaviour
             Globals.BandL5 = false;
             Globals.BandL6 = true;
             Globals.BandMenuActive = true;
+            Globals.GridActivated = true;
         }
         else
         {
@@ -215,6 +225,19 @@ public class ButtonsManager : MonoBehaviour
     public virtual void BandButton()
     {
         Globals.BandButtonOn = true;
+    }
+
+    /// <summary>
+    /// Answers the sell question; the clicked band member acts on the answer in its Update.
+    /// </summary>
+    public virtual void SellYesButton()
+    {
+        Globals.SellYes = true;
+    }
+
+    public virtual void SellNoButton()
+    {
+        Globals.SellNo = true;
     }
 
     /// <summary>

@@ -41,6 +41,7 @@ public class CollectL1 : MonoBehaviour
         {
             Island = "Test";
         }
+        Main();
     }
 
     public virtual void Update()
@@ -90,7 +91,7 @@ public class CollectL1 : MonoBehaviour
     }
 
     /// <summary>
-    /// Main is not a Unity message, so EARN repeats every 20 seconds only if something calls Main.
+    /// Main is not a Unity message; Start calls it, so EARN runs at once and then every 20 seconds.
     /// </summary>
     public virtual void Main()
     {

@@ -32,6 +32,7 @@ public class CollectL2 : MonoBehaviour
         {
             Island = "Test";
         }
+        Main();
     }
 
     public virtual void Awake()
@@ -91,7 +92,7 @@ public class CollectL2 : MonoBehaviour
     }
 
     /// <summary>
-    /// EARN starts repeating only when something calls Main; Unity does not call it on its own.
+    /// Start calls Main to start EARN repeating; Unity does not call Main on its own.
     /// </summary>
     public virtual void Main()
     {

@@ -32,6 +32,7 @@ public class CollectL3 : MonoBehaviour
         {
             Island = "Test";
         }
+        Main();
     }
 
     public virtual void Awake()
@@ -91,8 +92,7 @@ public class CollectL3 : MonoBehaviour
     }
 
     /// <summary>
-    /// The first EARN runs right away, then every 15 seconds; this happens only once Main is
-    /// called.
+    /// The first EARN runs right away, then every 15 seconds; Start calls Main to begin it.
     /// </summary>
     public virtual void Main()
     {

@@ -32,6 +32,7 @@ public class CollectL4 : MonoBehaviour
         {
             Island = "Test";
         }
+        Main();
     }
 
     public virtual void Awake()
@@ -90,7 +91,7 @@ public class CollectL4 : MonoBehaviour
     }
 
     /// <summary>
-    /// This repeat has the shortest interval of all the tiers, and it runs only if Main is called.
+    /// This repeat has the shortest interval of all the tiers; Start calls Main to begin it.
     /// </summary>
     public virtual void Main()
     {

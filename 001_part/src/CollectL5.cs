@@ -32,6 +32,7 @@ public class CollectL5 : MonoBehaviour
         {
             Island = "Test";
         }
+        Main();
     }
 
     public virtual void Awake()
@@ -89,7 +90,7 @@ public class CollectL5 : MonoBehaviour
     }
 
     /// <summary>
-    /// The repeat starts only when something calls Main; Unity never invokes it by name.
+    /// The repeat starts when Start calls Main; Unity never invokes Main by name.
     /// </summary>
     public virtual void Main()
     {

@@ -32,6 +32,7 @@ public class CollectL6 : MonoBehaviour
         {
             Island = "Test";
         }
+        Main();
     }
 
     public virtual void Awake()
@@ -92,7 +93,7 @@ public class CollectL6 : MonoBehaviour
     }
 
     /// <summary>
-    /// EARN runs at once and then every 20 seconds, but only after Main has been called.
+    /// EARN runs at once and then every 20 seconds, once Start has called Main.
     /// </summary>
     public virtual void Main()
     {

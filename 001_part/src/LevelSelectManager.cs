@@ -102,6 +102,13 @@ public class LevelSelectManager : MonoBehaviour
 	    // screen immediately.
 	    Globals.Biscuits = PlayerPrefs.GetInt("Coins");
 	    Globals.LevelUpProgress = PlayerPrefs.GetInt("LevelUpProgress");
+	    // A full bar raises the saved level by one and starts the bar again at 0.
+	    if (Globals.LevelUpProgress >= LevelUpBar.maxValue)
+	    {
+		    PlayerPrefs.SetInt("Level", PlayerPrefs.GetInt("Level") + 1);
+		    PlayerPrefs.SetInt("LevelUpProgress", 0);
+		    Globals.LevelUpProgress = 0;
+	    }
 	    Globals.Level = PlayerPrefs.GetInt("Level");
 	    FishBis.text = "x " + Globals.Biscuits;
 	    LevelUpBar.value = Globals.LevelUpProgress;

@@ -35,6 +35,16 @@ public class UImanager : MonoBehaviour
     public Text FishBis;
 
     /// <summary>
+    /// The sell question: shown while Globals.SellMe is true and hidden when it is false.
+    /// </summary>
+    public GameObject SellMenu;
+
+    /// <summary>
+    /// Shows the amount that the clicked band member sells for, e.g. "x 5".
+    /// </summary>
+    public Text SellText;
+
+    /// <summary>
     /// Runs every frame and re-applies every visibility rule. Each rule is a pair of if statements
     /// with mutually exclusive conditions, so the order between pairs does not change the result.
     /// </summary>
@@ -56,6 +66,9 @@ public class UImanager : MonoBehaviour
         if (Globals.BandMenuActive == flag && Globals.MainGame == flag) BandMenu.SetActive(false);
         // When MainGame is false, neither band line runs, and BandMenu keeps its last state.
         if (!Globals.BandMenuActive && Globals.MainGame == flag) BandMenu.SetActive(true);
+        SellText.text = RuntimeServices.op_Addition("x ", Globals.SellAmount.ToString());
+        if (Globals.SellMe == flag) SellMenu.SetActive(true);
+        if (!Globals.SellMe) SellMenu.SetActive(false);
         // Outside the main game, the grid is a single object toggled with SetActive.
         if (Globals.GridActivated == flag && !Globals.MainGame) Grid.SetActive(true);
         // The opposite case of the previous line. The two together cover every GridActivated value
