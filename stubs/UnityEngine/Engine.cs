@@ -29,7 +29,7 @@ namespace UnityEngine
         /// </summary>
         public static IReadOnlyList<GameObject> Objects => objects;
 
-        static double Now => frames * 0.02;
+        static double Now => frames * (double)FrameTime;
 
         /// <summary>
         /// A coroutine (Routine) or a repeating invoke (Method every Rate seconds), due at Due.
