@@ -81,6 +81,7 @@ public class IslandTests
         Assert.Equal(Play.Find("E2").transform.position, cat.transform.position);
         Assert.Equal(Play.Get<SpriteRenderer>("E2").sortingOrder, cat.GetComponent<SpriteRenderer>().sortingOrder);
         Assert.Equal(0, Globals.Biscuits);
+        Assert.Equal(0, PlayerPrefs.GetInt("Coins"));
         Assert.Equal("BandL1", PlayerPrefs.GetString("NormalE2"));
     }
 
@@ -126,6 +127,7 @@ public class IslandTests
         Assert.Equal(1, Play.Get<AudioSource>("Drums").volume);
         Assert.All(new[] { "Guitar", "Singing", "Cymbol", "Piano", "Bass" }, track => Assert.Equal(0, Play.Get<AudioSource>(track).volume));
         Assert.True(Play.Get<AudioSource>("Drums").isPlaying);
+        Assert.Equal(1, Globals.Biscuits);
     }
 
     [Fact]
@@ -145,6 +147,7 @@ public class IslandTests
     public void CatIsSoldOnlyWhenTheAnswerIsYes()
     {
         PlayerPrefs.SetString("NormalB1", "BandL1");
+        PlayerPrefs.SetString("NormalC1", "BandL6");
         Play.Enter("Island1");
         Engine.Frame();
         Play.Click("B1");
@@ -158,11 +161,14 @@ public class IslandTests
 
         var biscuits = Globals.Biscuits;
         Play.Click("B1");
+        Play.Click("C1");
+        Assert.Equal("x 80", Play.Get<Text>("SellText").text);
         Play.Press("SellYes");
         Engine.Frame();
-        Assert.Equal(biscuits + 5, PlayerPrefs.GetInt("Coins"));
-        Assert.Equal("Star", PlayerPrefs.GetString("NormalB1"));
-        Assert.Null(Play.Find("BandM1(Clone)"));
+        Assert.Equal(biscuits + 80, PlayerPrefs.GetInt("Coins"));
+        Assert.Equal("Star", PlayerPrefs.GetString("NormalC1"));
+        Assert.Null(Play.Find("BandM6(Clone)"));
+        Assert.NotNull(Play.Find("BandM1(Clone)"));
         Assert.False(Play.Find("SellMenu").activeSelf);
     }
 }

@@ -68,6 +68,7 @@ public class LevelSelectTests
     public void SettingsOpenAndResetAsksFirst()
     {
         PlayerPrefs.SetString("NormalB1", "Wheat");
+        PlayerPrefs.SetInt("Level", 5);
         Play.Load("LevelSelect");
         Play.Press("Settings");
         Assert.True(Play.Find("SettingsPanel").activeSelf);
@@ -80,9 +81,13 @@ public class LevelSelectTests
         Assert.True(Play.Find("DeletePanel").activeSelf);
         Play.Press("ConfirmDelete");
         Assert.Equal("", PlayerPrefs.GetString("NormalB1"));
-        Assert.Equal(0, PlayerPrefs.GetInt("Level"));
+        Assert.Equal(1, PlayerPrefs.GetInt("Level"));
         Play.Press("Close");
         Assert.True(Play.Find("LevelSelectionStuff").activeSelf);
+        Assert.Equal("Level 1", Play.Get<Text>("LevelUpText").text);
+        Assert.Equal("x 1", Play.Get<Text>("FishBis").text);
+        Assert.False(Play.Get<Button>("Island2").interactable);
+        Assert.True(Play.Find("Locked3").activeSelf);
         Assert.False(Play.Find("SettingsPanel").activeSelf);
     }
 

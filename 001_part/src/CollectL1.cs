@@ -19,7 +19,13 @@ public class CollectL1 : MonoBehaviour
         // ButtonsManager.Lv1Button must come before the spawn.
         StarTaken = Globals.GridAreaSelected;
         Music = GameObject.FindGameObjectWithTag("Drums");
-        Globals.Biscuits -= 10;
+        // Only a hire, placed while the grid is open, pays, and the cost is saved at once; a member
+        // that GridButtons.Start restores is not charged again.
+        if (Globals.GridActivated)
+        {
+            Globals.Biscuits -= 10;
+            PlayerPrefs.SetInt("Coins", Globals.Biscuits);
+        }
         Globals.MusicStarted = 1;
     }
 
@@ -49,9 +55,9 @@ public class CollectL1 : MonoBehaviour
         bool local = true;
         GameObject.FindGameObjectWithTag(StarTaken).GetComponent<SpriteRenderer>().enabled = false;
         GameObject.FindGameObjectWithTag(StarTaken).GetComponent<BoxCollider2D>().enabled = false;
-        // The sell dialog answers through the shared SellYes and SellNo flags; only a member
-        // clicked first, with checkme 1, acts on them and clears them.
-        if (checkme == 1)
+        // The sell dialog answers through the shared SellYes and SellNo flags; only the member
+        // clicked last, with checkme 1, acts on them and clears them.
+        if (checkme == 1 && Globals.SellMember == gameObject)
         {
             if (Globals.SellNo == local)
             {
@@ -86,6 +92,7 @@ public class CollectL1 : MonoBehaviour
     public virtual void OnMouseDown()
     {
         checkme = 1;
+        Globals.SellMember = gameObject;
         Globals.SellMe = true;
         Globals.SellAmount = SellMoney;
     }

@@ -41,7 +41,13 @@ public class CollectL2 : MonoBehaviour
         // that the balance is at least 25.
         StarTaken = Globals.GridAreaSelected;
         Music = GameObject.FindGameObjectWithTag("Guitar");
-        Globals.Biscuits -= 25;
+        // Only a hire, placed while the grid is open, pays, and the cost is saved at once; a member
+        // that GridButtons.Start restores is not charged again.
+        if (Globals.GridActivated)
+        {
+            Globals.Biscuits -= 25;
+            PlayerPrefs.SetInt("Coins", Globals.Biscuits);
+        }
         Globals.MusicStarted = 1;
     }
 
@@ -50,9 +56,9 @@ public class CollectL2 : MonoBehaviour
         bool local = true;
         GameObject.FindGameObjectWithTag(StarTaken).GetComponent<SpriteRenderer>().enabled = false;
         GameObject.FindGameObjectWithTag(StarTaken).GetComponent<BoxCollider2D>().enabled = false;
-        // The shared SellYes and SellNo flags are acted on only by the member that set checkme in
-        // OnMouseDown; each branch clears the flag it uses.
-        if (checkme == 1)
+        // The shared SellYes and SellNo flags are acted on only by the member clicked last, which set
+        // checkme in OnMouseDown; each branch clears the flag it uses.
+        if (checkme == 1 && Globals.SellMember == gameObject)
         {
             if (Globals.SellNo == local)
             {
@@ -87,6 +93,7 @@ public class CollectL2 : MonoBehaviour
     public virtual void OnMouseDown()
     {
         checkme = 1;
+        Globals.SellMember = gameObject;
         Globals.SellMe = true;
         Globals.SellAmount = SellMoney;
     }

@@ -41,7 +41,13 @@ public class CollectL3 : MonoBehaviour
         // before this member is spawned.
         StarTaken = Globals.GridAreaSelected;
         Music = GameObject.FindGameObjectWithTag("Singing");
-        Globals.Biscuits -= 60;
+        // Only a hire, placed while the grid is open, pays, and the cost is saved at once; a member
+        // that GridButtons.Start restores is not charged again.
+        if (Globals.GridActivated)
+        {
+            Globals.Biscuits -= 60;
+            PlayerPrefs.SetInt("Coins", Globals.Biscuits);
+        }
         Globals.MusicStarted = 1;
     }
 
@@ -52,7 +58,7 @@ public class CollectL3 : MonoBehaviour
         GameObject.FindGameObjectWithTag(StarTaken).GetComponent<BoxCollider2D>().enabled = false;
         // Only the member whose sell dialog is open, with checkme set, consumes the answer; "No"
         // just closes the dialog.
-        if (checkme == 1)
+        if (checkme == 1 && Globals.SellMember == gameObject)
         {
             if (Globals.SellNo == local)
             {
@@ -87,6 +93,7 @@ public class CollectL3 : MonoBehaviour
     public virtual void OnMouseDown()
     {
         checkme = 1;
+        Globals.SellMember = gameObject;
         Globals.SellMe = true;
         Globals.SellAmount = SellMoney;
     }

@@ -40,7 +40,13 @@ public class CollectL4 : MonoBehaviour
         // Relies on Lv4Button's balance check; this line deducts 80 coins without checking.
         StarTaken = Globals.GridAreaSelected;
         Music = GameObject.FindGameObjectWithTag("Cymbol");
-        Globals.Biscuits -= 80;
+        // Only a hire, placed while the grid is open, pays, and the cost is saved at once; a member
+        // that GridButtons.Start restores is not charged again.
+        if (Globals.GridActivated)
+        {
+            Globals.Biscuits -= 80;
+            PlayerPrefs.SetInt("Coins", Globals.Biscuits);
+        }
         Globals.MusicStarted = 1;
     }
 
@@ -49,9 +55,9 @@ public class CollectL4 : MonoBehaviour
         bool local = true;
         GameObject.FindGameObjectWithTag(StarTaken).GetComponent<SpriteRenderer>().enabled = false;
         GameObject.FindGameObjectWithTag(StarTaken).GetComponent<BoxCollider2D>().enabled = false;
-        // The sell dialog answer arrives through shared flags; only the member with checkme set
-        // reacts to it.
-        if (checkme == 1)
+        // The sell dialog answer arrives through shared flags; only the member clicked last, with
+        // checkme set, reacts to it.
+        if (checkme == 1 && Globals.SellMember == gameObject)
         {
             if (Globals.SellNo == local)
             {
@@ -86,6 +92,7 @@ public class CollectL4 : MonoBehaviour
     public virtual void OnMouseDown()
     {
         checkme = 1;
+        Globals.SellMember = gameObject;
         Globals.SellMe = true;
         Globals.SellAmount = SellMoney;
     }

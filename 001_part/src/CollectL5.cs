@@ -40,7 +40,13 @@ public class CollectL5 : MonoBehaviour
         // Deducts 110 coins without checking; Lv5Button must have checked the balance first.
         StarTaken = Globals.GridAreaSelected;
         Music = GameObject.FindGameObjectWithTag("Piano");
-        Globals.Biscuits -= 110;
+        // Only a hire, placed while the grid is open, pays, and the cost is saved at once; a member
+        // that GridButtons.Start restores is not charged again.
+        if (Globals.GridActivated)
+        {
+            Globals.Biscuits -= 110;
+            PlayerPrefs.SetInt("Coins", Globals.Biscuits);
+        }
         Globals.MusicStarted = 1;
     }
 
@@ -49,9 +55,9 @@ public class CollectL5 : MonoBehaviour
         bool local = true;
         GameObject.FindGameObjectWithTag(StarTaken).GetComponent<SpriteRenderer>().enabled = false;
         GameObject.FindGameObjectWithTag(StarTaken).GetComponent<BoxCollider2D>().enabled = false;
-        // Reacts only after its own OnMouseDown has set checkme; the shared answer flags are reset
-        // once they are used.
-        if (checkme == 1)
+        // Reacts only while its own OnMouseDown was the last to set checkme; the shared answer
+        // flags are reset once they are used.
+        if (checkme == 1 && Globals.SellMember == gameObject)
         {
             if (Globals.SellNo == local)
             {
@@ -85,6 +91,7 @@ public class CollectL5 : MonoBehaviour
     public virtual void OnMouseDown()
     {
         checkme = 1;
+        Globals.SellMember = gameObject;
         Globals.SellMe = true;
         Globals.SellAmount = SellMoney;
     }

@@ -41,7 +41,13 @@ public class CollectL6 : MonoBehaviour
         // guard.
         StarTaken = Globals.GridAreaSelected;
         Music = GameObject.FindGameObjectWithTag("Bass");
-        Globals.Biscuits -= 150;
+        // Only a hire, placed while the grid is open, pays, and the cost is saved at once; a member
+        // that GridButtons.Start restores is not charged again.
+        if (Globals.GridActivated)
+        {
+            Globals.Biscuits -= 150;
+            PlayerPrefs.SetInt("Coins", Globals.Biscuits);
+        }
         Globals.MusicStarted = 1;
     }
 
@@ -50,9 +56,9 @@ public class CollectL6 : MonoBehaviour
         bool local = true;
         GameObject.FindGameObjectWithTag(StarTaken).GetComponent<SpriteRenderer>().enabled = false;
         GameObject.FindGameObjectWithTag(StarTaken).GetComponent<BoxCollider2D>().enabled = false;
-        // The shared sell flags are handled only by the member whose checkme is set; both answers
-        // reset checkme and SellMe.
-        if (checkme == 1)
+        // The shared sell flags are handled only by the member clicked last, with checkme set;
+        // both answers reset checkme and SellMe.
+        if (checkme == 1 && Globals.SellMember == gameObject)
         {
             if (Globals.SellNo == local)
             {
@@ -88,6 +94,7 @@ public class CollectL6 : MonoBehaviour
     public virtual void OnMouseDown()
     {
         checkme = 1;
+        Globals.SellMember = gameObject;
         Globals.SellMe = true;
         Globals.SellAmount = SellMoney;
     }

@@ -93,6 +93,7 @@ public class GridButtons : MonoBehaviour
 		    {
 			    var BandM1b = (GameObject)Instantiate(BandM1, GameObject.FindGameObjectWithTag(ButtonName).transform.position, Quaternion.identity);
 			    BandM1b.GetComponent<CollectL1>().StarTaken = ButtonName;
+			    BandM1b.GetComponent<SpriteRenderer>().sortingOrder = gameObject.GetComponent<SpriteRenderer>().sortingOrder;
 			    gameObject.GetComponent<SpriteRenderer>().enabled = false;
 			    gameObject.GetComponent<BoxCollider2D>().enabled = false;
 			    Globals.GridChosen = true;
@@ -102,6 +103,7 @@ public class GridButtons : MonoBehaviour
 		    {
 			    var BandM2b = (GameObject)Instantiate(BandM2, GameObject.FindGameObjectWithTag(ButtonName).transform.position, Quaternion.identity);
 			    BandM2b.GetComponent<CollectL2>().StarTaken = ButtonName;
+			    BandM2b.GetComponent<SpriteRenderer>().sortingOrder = gameObject.GetComponent<SpriteRenderer>().sortingOrder;
 			    gameObject.GetComponent<SpriteRenderer>().enabled = false;
 			    gameObject.GetComponent<BoxCollider2D>().enabled = false;
 			    Globals.GridChosen = true;
@@ -111,6 +113,7 @@ public class GridButtons : MonoBehaviour
 		    {
 			    var BandM3b = (GameObject)Instantiate(BandM3, GameObject.FindGameObjectWithTag(ButtonName).transform.position, Quaternion.identity);
 			    BandM3b.GetComponent<CollectL3>().StarTaken = ButtonName;
+			    BandM3b.GetComponent<SpriteRenderer>().sortingOrder = gameObject.GetComponent<SpriteRenderer>().sortingOrder;
 			    gameObject.GetComponent<SpriteRenderer>().enabled = false;
 			    gameObject.GetComponent<BoxCollider2D>().enabled = false;
 			    Globals.GridChosen = true;
@@ -120,6 +123,7 @@ public class GridButtons : MonoBehaviour
 		    {
 			    var BandM4b = (GameObject)Instantiate(BandM4, GameObject.FindGameObjectWithTag(ButtonName).transform.position, Quaternion.identity);
 			    BandM4b.GetComponent<CollectL4>().StarTaken = ButtonName;
+			    BandM4b.GetComponent<SpriteRenderer>().sortingOrder = gameObject.GetComponent<SpriteRenderer>().sortingOrder;
 			    gameObject.GetComponent<SpriteRenderer>().enabled = false;
 			    gameObject.GetComponent<BoxCollider2D>().enabled = false;
 			    Globals.GridChosen = true;
@@ -129,6 +133,7 @@ public class GridButtons : MonoBehaviour
 		    {
 			    var BandM5b = (GameObject)Instantiate(BandM5, GameObject.FindGameObjectWithTag(ButtonName).transform.position, Quaternion.identity);
 			    BandM5b.GetComponent<CollectL5>().StarTaken = ButtonName;
+			    BandM5b.GetComponent<SpriteRenderer>().sortingOrder = gameObject.GetComponent<SpriteRenderer>().sortingOrder;
 			    gameObject.GetComponent<SpriteRenderer>().enabled = false;
 			    gameObject.GetComponent<BoxCollider2D>().enabled = false;
 			    Globals.GridChosen = true;
@@ -138,6 +143,7 @@ public class GridButtons : MonoBehaviour
 		    {
 			    var BandM6b = (GameObject)Instantiate(BandM6, GameObject.FindGameObjectWithTag(ButtonName).transform.position, Quaternion.identity);
 			    BandM6b.GetComponent<CollectL6>().StarTaken = ButtonName;
+			    BandM6b.GetComponent<SpriteRenderer>().sortingOrder = gameObject.GetComponent<SpriteRenderer>().sortingOrder;
 			    gameObject.GetComponent<SpriteRenderer>().enabled = false;
 			    gameObject.GetComponent<BoxCollider2D>().enabled = false;
 			    Globals.GridChosen = true;

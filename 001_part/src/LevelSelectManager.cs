@@ -38,10 +38,12 @@ public class LevelSelectManager : MonoBehaviour
 	    Globals.Biscuits = PlayerPrefs.GetInt("Coins");
 	    Globals.LevelUpProgress = PlayerPrefs.GetInt("LevelUpProgress");
 	    Globals.Level = PlayerPrefs.GetInt("Level");
-	    // With Secret set to 1, the globals get 1000 biscuits and level 6 for this start only.
-	    // Nothing is written, and Update reloads the globals from PlayerPrefs on the next frame.
+	    // With Secret set to 1, the save gets 1000 biscuits and level 6, so that Update, which
+	    // reloads the globals from PlayerPrefs every frame, keeps them.
 	    if (Globals.Secret == 1)
 	    {
+		    PlayerPrefs.SetInt("Coins", 1000);
+		    PlayerPrefs.SetInt("Level", 6);
 		    Globals.Biscuits = 1000;
 		    Globals.Level = 6;
 	    }
@@ -113,8 +115,8 @@ public class LevelSelectManager : MonoBehaviour
 	    FishBis.text = "x " + Globals.Biscuits;
 	    LevelUpBar.value = Globals.LevelUpProgress;
 	    LevelUpText.text = "Level " + Globals.Level;
-	    // Island 2 opens at level 3 and island 3 at level 5. Buttons are only ever unlocked here,
-	    // never relocked, so after a reset they stay open until the scene reloads.
+	    // Island 2 opens at level 3 and island 3 at level 5. Buttons are only ever unlocked here;
+	    // ConfirmDelete locks them again.
 	    if (Globals.Level >= 3)
 	    {
 		    Island2Button.GetComponent<Button>().interactable = true;
@@ -176,6 +178,12 @@ public class LevelSelectManager : MonoBehaviour
     {
 	    // Erases every saved key, including coins, level and the tile placements on every island.
 	    PlayerPrefs.DeleteAll();
+	    // The new save's defaults and locks apply at once, as on a fresh start of this screen.
+	    Start();
+	    Island2Button.GetComponent<Button>().interactable = false;
+	    Locked2.SetActive(true);
+	    Island3Button.GetComponent<Button>().interactable = false;
+	    Locked3.SetActive(true);
 	    DeletePanel.SetActive(false);
 	    SettingsPanel.SetActive(true);
 	    LevelSelectionStuff.SetActive(false);

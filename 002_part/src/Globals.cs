@@ -31,6 +31,10 @@ public class Globals : MonoBehaviour {
     public static bool SellNo;
     public static bool SellYes;
     public static bool SellMe;
+    /// <summary>
+    /// The band member clicked last; only it acts on the answer to the sell question.
+    /// </summary>
+    public static GameObject SellMember;
     public static bool HarvestTutorial;
     public static bool GridChosen;
     /// <summary>
