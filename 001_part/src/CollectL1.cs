@@ -15,7 +15,7 @@ public class CollectL1 : MonoBehaviour
 
     public virtual void Awake()
     {
-        // Awake deducts the coins with no check of its own, so the balance check in
+        // Awake deducts the coins with no balance check of its own, so the check in
         // ButtonsManager.Lv1Button must come before the spawn.
         StarTaken = Globals.GridAreaSelected;
         Music = GameObject.FindGameObjectWithTag("Drums");

@@ -37,8 +37,8 @@ public class CollectL2 : MonoBehaviour
 
     public virtual void Awake()
     {
-        // The coin deduction here has no guard of its own and relies on Lv2Button having checked
-        // that the balance is at least 25.
+        // The coin deduction here has no balance guard of its own and relies on Lv2Button having
+        // checked that the balance is at least 25.
         StarTaken = Globals.GridAreaSelected;
         Music = GameObject.FindGameObjectWithTag("Guitar");
         // Only a hire, placed while the grid is open, pays, and the cost is saved at once; a member

@@ -37,7 +37,7 @@ public class CollectL3 : MonoBehaviour
 
     public virtual void Awake()
     {
-        // No guard here; the coins only stay non-negative if Lv3Button's check of 60 happens
+        // No balance guard here; the coins only stay non-negative if Lv3Button's check of 60 happens
         // before this member is spawned.
         StarTaken = Globals.GridAreaSelected;
         Music = GameObject.FindGameObjectWithTag("Singing");

@@ -37,7 +37,7 @@ public class CollectL4 : MonoBehaviour
 
     public virtual void Awake()
     {
-        // Relies on Lv4Button's balance check; this line deducts 80 coins without checking.
+        // Relies on Lv4Button's balance check; this line deducts 80 coins without checking it.
         StarTaken = Globals.GridAreaSelected;
         Music = GameObject.FindGameObjectWithTag("Cymbol");
         // Only a hire, placed while the grid is open, pays, and the cost is saved at once; a member

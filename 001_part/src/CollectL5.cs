@@ -37,7 +37,7 @@ public class CollectL5 : MonoBehaviour
 
     public virtual void Awake()
     {
-        // Deducts 110 coins without checking; Lv5Button must have checked the balance first.
+        // Deducts 110 coins without checking the balance; Lv5Button must have checked it first.
         StarTaken = Globals.GridAreaSelected;
         Music = GameObject.FindGameObjectWithTag("Piano");
         // Only a hire, placed while the grid is open, pays, and the cost is saved at once; a member

@@ -38,7 +38,7 @@ public class CollectL6 : MonoBehaviour
     public virtual void Awake()
     {
         // Lv6Button's balance check must come first, because this line deducts 150 coins without a
-        // guard.
+        // balance guard.
         StarTaken = Globals.GridAreaSelected;
         Music = GameObject.FindGameObjectWithTag("Bass");
         // Only a hire, placed while the grid is open, pays, and the cost is saved at once; a member
