@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Boo.Lang.Runtime;
 using System.Collections;
 using UnityEngine;
 
@@ -58,7 +57,7 @@ public class CollectCabbage : MonoBehaviour
             GameObject fish2 = (GameObject)(UnityEngine.Object)Instantiate((UnityEngine.Object)FishBis, gameObject.transform.position, Quaternion.identity);
             Globals.LevelUpProgress += 20;
             PlayerPrefs.SetInt("LevelUpProgress", Globals.LevelUpProgress);
-            PlayerPrefs.SetString(Boo.Lang.Runtime.RuntimeServices.op_Addition(Island, StarTaken), "Star");
+            PlayerPrefs.SetString(Island + StarTaken, "Star");
             Destroy(gameObject);
         }
     }

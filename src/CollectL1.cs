@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -74,7 +73,7 @@ public class CollectL1 : MonoBehaviour
                 Globals.Biscuits += SellMoney;
                 PlayerPrefs.SetInt("Coins", Globals.Biscuits);
                 checkme = 0;
-                PlayerPrefs.SetString(Boo.Lang.Runtime.RuntimeServices.op_Addition(Island, StarTaken), "Star");
+                PlayerPrefs.SetString(Island + StarTaken, "Star");
                 Destroy(gameObject);
             }
         }

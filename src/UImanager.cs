@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -55,7 +54,7 @@ public class UImanager : MonoBehaviour
         var flag = true;
         // Builds the label from the current count each frame. For example, 12 biscuits shows "x
         // 12".
-        FishBis.text = RuntimeServices.op_Addition("x ", Globals.Biscuits.ToString());
+        FishBis.text = "x " + Globals.Biscuits;
         // The flag is inverted relative to its name: a true CropMenuActive hides the menu.
         // Anything that sets the flag has to expect this.
         if (Globals.CropMenuActive == flag) CropMenu.SetActive(false);
@@ -66,7 +65,7 @@ public class UImanager : MonoBehaviour
         if (Globals.BandMenuActive == flag && Globals.MainGame == flag) BandMenu.SetActive(false);
         // When MainGame is false, neither band line runs, and BandMenu keeps its last state.
         if (!Globals.BandMenuActive && Globals.MainGame == flag) BandMenu.SetActive(true);
-        SellText.text = RuntimeServices.op_Addition("x ", Globals.SellAmount.ToString());
+        SellText.text = "x " + Globals.SellAmount;
         if (Globals.SellMe == flag) SellMenu.SetActive(true);
         if (!Globals.SellMe) SellMenu.SetActive(false);
         // Outside the main game, the grid is a single object toggled with SetActive.
