@@ -244,7 +244,7 @@ public class ButtonsManager : MonoBehaviour
     /// </summary>
     public System.Collections.IEnumerator NEBoff()
     {
-        yield return new UnityEngine.WaitForSeconds((float)1);
+        yield return new WaitForSeconds(1);
         NEBtext.SetActive(false);
     }
 

@@ -43,7 +43,7 @@ public class CollectCabbage : MonoBehaviour
 
     public System.Collections.IEnumerator Growing()
     {
-        yield return new UnityEngine.WaitForSeconds((float)12);
+        yield return new WaitForSeconds(12);
         CanHarvest = 1;
     }
 
@@ -53,8 +53,8 @@ public class CollectCabbage : MonoBehaviour
         // name followed by the cell tag, e.g. "Plasma" + cell.
         if (CanHarvest == 1)
         {
-            GameObject fish = (GameObject)(UnityEngine.Object)Instantiate((UnityEngine.Object)FishBis, gameObject.transform.position, Quaternion.identity);
-            GameObject fish2 = (GameObject)(UnityEngine.Object)Instantiate((UnityEngine.Object)FishBis, gameObject.transform.position, Quaternion.identity);
+            Instantiate(FishBis, gameObject.transform.position, Quaternion.identity);
+            Instantiate(FishBis, gameObject.transform.position, Quaternion.identity);
             Globals.LevelUpProgress += 20;
             PlayerPrefs.SetInt("LevelUpProgress", Globals.LevelUpProgress);
             PlayerPrefs.SetString(Island + StarTaken, "Star");

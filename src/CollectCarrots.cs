@@ -45,7 +45,7 @@ public class CollectCarrots : MonoBehaviour
 
     public System.Collections.IEnumerator Growing()
     {
-        yield return new UnityEngine.WaitForSeconds((float)12);
+        yield return new WaitForSeconds(12);
         CanHarvest = 1;
     }
 
@@ -55,9 +55,9 @@ public class CollectCarrots : MonoBehaviour
         // the harvest cannot repeat.
         if (CanHarvest == 1)
         {
-            GameObject fish = (GameObject)(UnityEngine.Object)Instantiate((UnityEngine.Object)FishBis, gameObject.transform.position, Quaternion.identity);
-            GameObject fish2 = (GameObject)(UnityEngine.Object)Instantiate((UnityEngine.Object)FishBis, gameObject.transform.position, Quaternion.identity);
-            GameObject fish3 = (GameObject)(UnityEngine.Object)Instantiate((UnityEngine.Object)FishBis, gameObject.transform.position, Quaternion.identity);
+            Instantiate(FishBis, gameObject.transform.position, Quaternion.identity);
+            Instantiate(FishBis, gameObject.transform.position, Quaternion.identity);
+            Instantiate(FishBis, gameObject.transform.position, Quaternion.identity);
             Globals.LevelUpProgress += 15;
             PlayerPrefs.SetInt("LevelUpProgress", Globals.LevelUpProgress);
             PlayerPrefs.SetString(Island + StarTaken, "Star");

@@ -44,7 +44,7 @@ public class CollectCorn : MonoBehaviour
 
     public System.Collections.IEnumerator Growing()
     {
-        yield return new UnityEngine.WaitForSeconds((float)12);
+        yield return new WaitForSeconds(12);
         CanHarvest = 1;
     }
 
@@ -54,10 +54,10 @@ public class CollectCorn : MonoBehaviour
         // once and the cell's key is written as "Star".
         if (CanHarvest == 1)
         {
-            GameObject fish = (GameObject)(UnityEngine.Object)Instantiate((UnityEngine.Object)FishBis, gameObject.transform.position, Quaternion.identity);
-            GameObject fish2 = (GameObject)(UnityEngine.Object)Instantiate((UnityEngine.Object)FishBis, gameObject.transform.position, Quaternion.identity);
-            GameObject fish3 = (GameObject)(UnityEngine.Object)Instantiate((UnityEngine.Object)FishBis, gameObject.transform.position, Quaternion.identity);
-            GameObject fish4 = (GameObject)(UnityEngine.Object)Instantiate((UnityEngine.Object)FishBis, gameObject.transform.position, Quaternion.identity);
+            Instantiate(FishBis, gameObject.transform.position, Quaternion.identity);
+            Instantiate(FishBis, gameObject.transform.position, Quaternion.identity);
+            Instantiate(FishBis, gameObject.transform.position, Quaternion.identity);
+            Instantiate(FishBis, gameObject.transform.position, Quaternion.identity);
             Globals.LevelUpProgress += 10;
             PlayerPrefs.SetInt("LevelUpProgress", Globals.LevelUpProgress);
             PlayerPrefs.SetString(Island + StarTaken, "Star");

@@ -44,7 +44,7 @@ public class CollectWheat : MonoBehaviour
 
     public System.Collections.IEnumerator Growing()
     {
-        yield return new UnityEngine.WaitForSeconds((float)12);
+        yield return new WaitForSeconds(12);
         CanHarvest = 1;
     }
 
@@ -54,7 +54,7 @@ public class CollectWheat : MonoBehaviour
         // as "Star".
         if (CanHarvest == 1)
         {
-            GameObject fish = (GameObject)(UnityEngine.Object)Instantiate((UnityEngine.Object)FishBis, gameObject.transform.position, Quaternion.identity);
+            Instantiate(FishBis, gameObject.transform.position, Quaternion.identity);
             Globals.LevelUpProgress += 5;
             PlayerPrefs.SetInt("LevelUpProgress", Globals.LevelUpProgress);
             PlayerPrefs.SetString(Island + StarTaken, "Star");

@@ -167,7 +167,7 @@ public class GridButtons : MonoBehaviour
 		    // matching item would spawn on this one tile.
 		    if (Globals.WheatSelected == active)
 		    {
-			    var Wheat2 = Instantiate(Wheat, GameObject.FindGameObjectWithTag(ButtonName).transform.position, Quaternion.identity);
+			    Instantiate(Wheat, GameObject.FindGameObjectWithTag(ButtonName).transform.position, Quaternion.identity);
 			    gameObject.GetComponent<SpriteRenderer>().enabled = false;
 			    gameObject.GetComponent<BoxCollider2D>().enabled = false;
 			    Globals.WheatSelected = false;
@@ -178,7 +178,7 @@ public class GridButtons : MonoBehaviour
 
 		    if (Globals.CabbageSelected == active)
 		    {
-			    var Cabbage2 = Instantiate(Cabbage, GameObject.FindGameObjectWithTag(ButtonName).transform.position, Quaternion.identity);
+			    Instantiate(Cabbage, GameObject.FindGameObjectWithTag(ButtonName).transform.position, Quaternion.identity);
 			    gameObject.GetComponent<SpriteRenderer>().enabled = false;
 			    gameObject.GetComponent<BoxCollider2D>().enabled = false;
 			    Globals.CabbageSelected = false;
@@ -188,7 +188,7 @@ public class GridButtons : MonoBehaviour
 
 		    if (Globals.CarrotSelected == active)
 		    {
-			    var Carrots2 = Instantiate(Carrots, GameObject.FindGameObjectWithTag(ButtonName).transform.position, Quaternion.identity);
+			    Instantiate(Carrots, GameObject.FindGameObjectWithTag(ButtonName).transform.position, Quaternion.identity);
 			    gameObject.GetComponent<SpriteRenderer>().enabled = false;
 			    gameObject.GetComponent<BoxCollider2D>().enabled = false;
 			    Globals.CarrotSelected = false;
@@ -198,7 +198,7 @@ public class GridButtons : MonoBehaviour
 
 		    if (Globals.CornSelected == active)
 		    {
-			    var Corn2 = Instantiate(Corn, GameObject.FindGameObjectWithTag(ButtonName).transform.position, Quaternion.identity);
+			    Instantiate(Corn, GameObject.FindGameObjectWithTag(ButtonName).transform.position, Quaternion.identity);
 			    gameObject.GetComponent<SpriteRenderer>().enabled = false;
 			    gameObject.GetComponent<BoxCollider2D>().enabled = false;
 			    Globals.CornSelected = false;
