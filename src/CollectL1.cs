@@ -51,20 +51,19 @@ public class CollectL1 : MonoBehaviour
 
     public virtual void Update()
     {
-        bool local = true;
         GameObject.FindGameObjectWithTag(StarTaken).GetComponent<SpriteRenderer>().enabled = false;
         GameObject.FindGameObjectWithTag(StarTaken).GetComponent<BoxCollider2D>().enabled = false;
         // The sell dialog answers through the shared SellYes and SellNo flags; only the member
         // clicked last, with checkme 1, acts on them and clears them.
         if (checkme == 1 && Globals.SellMember == gameObject)
         {
-            if (Globals.SellNo == local)
+            if (Globals.SellNo)
             {
                 Globals.SellNo = false;
                 Globals.SellMe = false;
                 checkme = 0;
             }
-            if (Globals.SellYes == local)
+            if (Globals.SellYes)
             {
                 Globals.SellYes = false;
                 Globals.SellMe = false;

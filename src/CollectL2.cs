@@ -52,20 +52,19 @@ public class CollectL2 : MonoBehaviour
 
     public virtual void Update()
     {
-        bool local = true;
         GameObject.FindGameObjectWithTag(StarTaken).GetComponent<SpriteRenderer>().enabled = false;
         GameObject.FindGameObjectWithTag(StarTaken).GetComponent<BoxCollider2D>().enabled = false;
         // The shared SellYes and SellNo flags are acted on only by the member clicked last, which set
         // checkme in OnMouseDown; each branch clears the flag it uses.
         if (checkme == 1 && Globals.SellMember == gameObject)
         {
-            if (Globals.SellNo == local)
+            if (Globals.SellNo)
             {
                 Globals.SellNo = false;
                 Globals.SellMe = false;
                 checkme = 0;
             }
-            if (Globals.SellYes == local)
+            if (Globals.SellYes)
             {
                 Globals.SellYes = false;
                 Globals.SellMe = false;

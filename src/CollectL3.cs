@@ -52,20 +52,19 @@ public class CollectL3 : MonoBehaviour
 
     public virtual void Update()
     {
-        bool local = true;
         GameObject.FindGameObjectWithTag(StarTaken).GetComponent<SpriteRenderer>().enabled = false;
         GameObject.FindGameObjectWithTag(StarTaken).GetComponent<BoxCollider2D>().enabled = false;
         // Only the member whose sell dialog is open, with checkme set, consumes the answer; "No"
         // just closes the dialog.
         if (checkme == 1 && Globals.SellMember == gameObject)
         {
-            if (Globals.SellNo == local)
+            if (Globals.SellNo)
             {
                 Globals.SellNo = false;
                 Globals.SellMe = false;
                 checkme = 0;
             }
-            if (Globals.SellYes == local)
+            if (Globals.SellYes)
             {
                 Globals.SellYes = false;
                 Globals.SellMe = false;

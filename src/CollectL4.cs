@@ -51,20 +51,19 @@ public class CollectL4 : MonoBehaviour
 
     public virtual void Update()
     {
-        bool local = true;
         GameObject.FindGameObjectWithTag(StarTaken).GetComponent<SpriteRenderer>().enabled = false;
         GameObject.FindGameObjectWithTag(StarTaken).GetComponent<BoxCollider2D>().enabled = false;
         // The sell dialog answer arrives through shared flags; only the member clicked last, with
         // checkme set, reacts to it.
         if (checkme == 1 && Globals.SellMember == gameObject)
         {
-            if (Globals.SellNo == local)
+            if (Globals.SellNo)
             {
                 Globals.SellNo = false;
                 Globals.SellMe = false;
                 checkme = 0;
             }
-            if (Globals.SellYes == local)
+            if (Globals.SellYes)
             {
                 Globals.SellYes = false;
                 Globals.SellMe = false;

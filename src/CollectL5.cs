@@ -51,20 +51,19 @@ public class CollectL5 : MonoBehaviour
 
     public virtual void Update()
     {
-        bool local = true;
         GameObject.FindGameObjectWithTag(StarTaken).GetComponent<SpriteRenderer>().enabled = false;
         GameObject.FindGameObjectWithTag(StarTaken).GetComponent<BoxCollider2D>().enabled = false;
         // Reacts only while its own OnMouseDown was the last to set checkme; the shared answer
         // flags are reset once they are used.
         if (checkme == 1 && Globals.SellMember == gameObject)
         {
-            if (Globals.SellNo == local)
+            if (Globals.SellNo)
             {
                 Globals.SellNo = false;
                 Globals.SellMe = false;
                 checkme = 0;
             }
-            if (Globals.SellYes == local)
+            if (Globals.SellYes)
             {
                 Globals.SellYes = false;
                 Globals.SellMe = false;

@@ -158,14 +158,13 @@ public class GridButtons : MonoBehaviour
     /// </summary>
     public virtual void OnMouseDown()
     {
-	    var active = true;
 	    Globals.GridAreaSelected = ButtonName;
 	    Globals.GridChosen = true;
-	    if (Globals.MainGame == active)
+	    if (Globals.MainGame)
 	    {
 		    // Each block clears only its own flag. If several flags were true together, every
 		    // matching item would spawn on this one tile.
-		    if (Globals.WheatSelected == active)
+		    if (Globals.WheatSelected)
 		    {
 			    Instantiate(Wheat, GameObject.FindGameObjectWithTag(ButtonName).transform.position, Quaternion.identity);
 			    gameObject.GetComponent<SpriteRenderer>().enabled = false;
@@ -176,7 +175,7 @@ public class GridButtons : MonoBehaviour
 			    PlayerPrefs.SetString(Island + ButtonName, "Wheat");
 		    }
 
-		    if (Globals.CabbageSelected == active)
+		    if (Globals.CabbageSelected)
 		    {
 			    Instantiate(Cabbage, GameObject.FindGameObjectWithTag(ButtonName).transform.position, Quaternion.identity);
 			    gameObject.GetComponent<SpriteRenderer>().enabled = false;
@@ -186,7 +185,7 @@ public class GridButtons : MonoBehaviour
 			    PlayerPrefs.SetString(Island + ButtonName, "Cabbage");
 		    }
 
-		    if (Globals.CarrotSelected == active)
+		    if (Globals.CarrotSelected)
 		    {
 			    Instantiate(Carrots, GameObject.FindGameObjectWithTag(ButtonName).transform.position, Quaternion.identity);
 			    gameObject.GetComponent<SpriteRenderer>().enabled = false;
@@ -196,7 +195,7 @@ public class GridButtons : MonoBehaviour
 			    PlayerPrefs.SetString(Island + ButtonName, "Carrot");
 		    }
 
-		    if (Globals.CornSelected == active)
+		    if (Globals.CornSelected)
 		    {
 			    Instantiate(Corn, GameObject.FindGameObjectWithTag(ButtonName).transform.position, Quaternion.identity);
 			    gameObject.GetComponent<SpriteRenderer>().enabled = false;
@@ -206,7 +205,7 @@ public class GridButtons : MonoBehaviour
 			    PlayerPrefs.SetString(Island + ButtonName, "Corn");
 		    }
 
-		    if (Globals.BandL1 == active)
+		    if (Globals.BandL1)
 		    {
 			    var BandM1b = (GameObject)Instantiate(BandM1, GameObject.FindGameObjectWithTag(ButtonName).transform.position, Quaternion.identity);
 			    // Band cats copy the tile's sorting order, so cats on layered rows draw in the
@@ -221,7 +220,7 @@ public class GridButtons : MonoBehaviour
 			    PlayerPrefs.SetString(Island + ButtonName, "BandL1");
 		    }
 
-		    if (Globals.BandL2 == active)
+		    if (Globals.BandL2)
 		    {
 			    var BandM2b = (GameObject)Instantiate(BandM2, GameObject.FindGameObjectWithTag(ButtonName).transform.position, Quaternion.identity);
 			    BandM2b.GetComponent<SpriteRenderer>().sortingOrder = gameObject.GetComponent<SpriteRenderer>().sortingOrder;
@@ -232,7 +231,7 @@ public class GridButtons : MonoBehaviour
 			    PlayerPrefs.SetString(Island + ButtonName, "BandL2");
 		    }
 
-		    if (Globals.BandL3 == active)
+		    if (Globals.BandL3)
 		    {
 			    var BandM3b = (GameObject)Instantiate(BandM3, GameObject.FindGameObjectWithTag(ButtonName).transform.position, Quaternion.identity);
 			    BandM3b.GetComponent<SpriteRenderer>().sortingOrder = gameObject.GetComponent<SpriteRenderer>().sortingOrder;
@@ -243,7 +242,7 @@ public class GridButtons : MonoBehaviour
 			    PlayerPrefs.SetString(Island + ButtonName, "BandL3");
 		    }
 
-		    if (Globals.BandL4 == active)
+		    if (Globals.BandL4)
 		    {
 			    var BandM4b = (GameObject)Instantiate(BandM4, GameObject.FindGameObjectWithTag(ButtonName).transform.position, Quaternion.identity);
 			    BandM4b.GetComponent<SpriteRenderer>().sortingOrder = gameObject.GetComponent<SpriteRenderer>().sortingOrder;
@@ -254,7 +253,7 @@ public class GridButtons : MonoBehaviour
 			    PlayerPrefs.SetString(Island + ButtonName, "BandL4");
 		    }
 
-		    if (Globals.BandL5 == active)
+		    if (Globals.BandL5)
 		    {
 			    var BandM5b = (GameObject)Instantiate(BandM5, GameObject.FindGameObjectWithTag(ButtonName).transform.position, Quaternion.identity);
 			    BandM5b.GetComponent<SpriteRenderer>().sortingOrder = gameObject.GetComponent<SpriteRenderer>().sortingOrder;
@@ -265,7 +264,7 @@ public class GridButtons : MonoBehaviour
 			    PlayerPrefs.SetString(Island + ButtonName, "BandL5");
 		    }
 
-		    if (Globals.BandL6 == active)
+		    if (Globals.BandL6)
 		    {
 			    var BandM6b = (GameObject)Instantiate(BandM6, GameObject.FindGameObjectWithTag(ButtonName).transform.position, Quaternion.identity);
 			    BandM6b.GetComponent<SpriteRenderer>().sortingOrder = gameObject.GetComponent<SpriteRenderer>().sortingOrder;

@@ -49,34 +49,31 @@ public class UImanager : MonoBehaviour
     /// </summary>
     public virtual void Update()
     {
-        // Comparing a flag to this is the same as testing the flag directly. A condition such as
-        // "Globals.MainGame == flag" is true only when MainGame is true.
-        var flag = true;
         // Builds the label from the current count each frame. For example, 12 biscuits shows "x
         // 12".
         FishBis.text = "x " + Globals.Biscuits;
         // The flag is inverted relative to its name: a true CropMenuActive hides the menu.
         // Anything that sets the flag has to expect this.
-        if (Globals.CropMenuActive == flag) CropMenu.SetActive(false);
+        if (Globals.CropMenuActive) CropMenu.SetActive(false);
         // The complement of the previous line, so exactly one of the two runs every frame.
         if (!Globals.CropMenuActive) CropMenu.SetActive(true);
         // Same inverted meaning as the crop menu: a true BandMenuActive hides BandMenu. This only
         // applies while MainGame is true.
-        if (Globals.BandMenuActive == flag && Globals.MainGame == flag) BandMenu.SetActive(false);
+        if (Globals.BandMenuActive && Globals.MainGame) BandMenu.SetActive(false);
         // When MainGame is false, neither band line runs, and BandMenu keeps its last state.
-        if (!Globals.BandMenuActive && Globals.MainGame == flag) BandMenu.SetActive(true);
+        if (!Globals.BandMenuActive && Globals.MainGame) BandMenu.SetActive(true);
         SellText.text = "x " + Globals.SellAmount;
-        if (Globals.SellMe == flag) SellMenu.SetActive(true);
+        if (Globals.SellMe) SellMenu.SetActive(true);
         if (!Globals.SellMe) SellMenu.SetActive(false);
         // Outside the main game, the grid is a single object toggled with SetActive.
-        if (Globals.GridActivated == flag && !Globals.MainGame) Grid.SetActive(true);
+        if (Globals.GridActivated && !Globals.MainGame) Grid.SetActive(true);
         // The opposite case of the previous line. The two together cover every GridActivated value
         // whenever MainGame is false.
         if (!Globals.GridActivated && !Globals.MainGame) Grid.SetActive(false);
         // Inside the main game, tiles are switched one by one through their sprite and collider
         // instead of SetActive. The tiles stay active, so FindGameObjectWithTag can still find
         // them when they are switched back on.
-        if (Globals.GridActivated == flag && Globals.MainGame == flag)
+        if (Globals.GridActivated && Globals.MainGame)
         {
             // Each tag must be defined in the project and used by an object in the scene. An
             // undefined tag makes Unity throw. A defined tag with no matching object returns null,
@@ -154,7 +151,7 @@ public class UImanager : MonoBehaviour
         }
         // Mirrors the block above with false values. The two blocks must list the same tags in the
         // same pairs.
-        if (!Globals.GridActivated && Globals.MainGame == flag)
+        if (!Globals.GridActivated && Globals.MainGame)
         {
             // Each tag lookup searches the scene and runs twice per tile every frame while
             // MainGame is true, whether or not GridActivated has changed.
