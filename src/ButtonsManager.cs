@@ -8,37 +8,37 @@ public class ButtonsManager : MonoBehaviour
     public GameObject NEBtext;
     public int oneadup;
     /// <summary>
-    /// Toggles the crop menu; closing it also marks the tutorial crop step as done and opens the
-    /// band menu in its place.
+    /// Toggles the crop menu; opening it also marks the tutorial crop step as done and closes the
+    /// band menu.
     /// </summary>
     public virtual void CropsButton()
     {
-        if (!Globals.CropMenuActive)
+        if (!Globals.CropMenuHidden)
         {
-            Globals.CropMenuActive = true;
+            Globals.CropMenuHidden = true;
         }
         else
         {
-            Globals.CropMenuActive = false;
+            Globals.CropMenuHidden = false;
             Globals.TutorialCropClicked = true;
-            Globals.BandMenuActive = true;
+            Globals.BandMenuHidden = true;
         }
     }
 
     /// <summary>
-    /// Toggles the band menu; closing it reopens the crop menu, so one of the two menus stays
-    /// flagged active after a close.
+    /// Toggles the band menu; opening it closes the crop menu, so at most one of the two menus is
+    /// open.
     /// </summary>
     public virtual void BandSelectButton()
     {
-        if (!Globals.BandMenuActive)
+        if (!Globals.BandMenuHidden)
         {
-            Globals.BandMenuActive = true;
+            Globals.BandMenuHidden = true;
         }
         else
         {
-            Globals.BandMenuActive = false;
-            Globals.CropMenuActive = true;
+            Globals.BandMenuHidden = false;
+            Globals.CropMenuHidden = true;
         }
     }
 
@@ -53,7 +53,7 @@ public class ButtonsManager : MonoBehaviour
         Globals.CarrotSelected = false;
         Globals.CornSelected = false;
         Globals.DigSelected = false;
-        Globals.CropMenuActive = true;
+        Globals.CropMenuHidden = true;
         Globals.GridActivated = true;
     }
 
@@ -64,7 +64,7 @@ public class ButtonsManager : MonoBehaviour
         Globals.CarrotSelected = false;
         Globals.CornSelected = false;
         Globals.DigSelected = false;
-        Globals.CropMenuActive = true;
+        Globals.CropMenuHidden = true;
         Globals.GridActivated = true;
     }
 
@@ -75,7 +75,7 @@ public class ButtonsManager : MonoBehaviour
         Globals.CarrotSelected = true;
         Globals.CornSelected = false;
         Globals.DigSelected = false;
-        Globals.CropMenuActive = true;
+        Globals.CropMenuHidden = true;
         Globals.GridActivated = true;
     }
 
@@ -86,7 +86,7 @@ public class ButtonsManager : MonoBehaviour
         Globals.CarrotSelected = false;
         Globals.CornSelected = true;
         Globals.DigSelected = false;
-        Globals.CropMenuActive = true;
+        Globals.CropMenuHidden = true;
         Globals.GridActivated = true;
     }
 
@@ -104,7 +104,7 @@ public class ButtonsManager : MonoBehaviour
             Globals.BandL4 = false;
             Globals.BandL5 = false;
             Globals.BandL6 = false;
-            Globals.BandMenuActive = true;
+            Globals.BandMenuHidden = true;
             Globals.GridActivated = true;
         }
         else
@@ -125,7 +125,7 @@ public class ButtonsManager : MonoBehaviour
             Globals.BandL4 = false;
             Globals.BandL5 = false;
             Globals.BandL6 = false;
-            Globals.BandMenuActive = true;
+            Globals.BandMenuHidden = true;
             Globals.GridActivated = true;
         }
         else
@@ -145,7 +145,7 @@ public class ButtonsManager : MonoBehaviour
             Globals.BandL4 = false;
             Globals.BandL5 = false;
             Globals.BandL6 = false;
-            Globals.BandMenuActive = true;
+            Globals.BandMenuHidden = true;
             Globals.GridActivated = true;
         }
         else
@@ -165,7 +165,7 @@ public class ButtonsManager : MonoBehaviour
             Globals.BandL4 = true;
             Globals.BandL5 = false;
             Globals.BandL6 = false;
-            Globals.BandMenuActive = true;
+            Globals.BandMenuHidden = true;
             Globals.GridActivated = true;
         }
         else
@@ -185,7 +185,7 @@ public class ButtonsManager : MonoBehaviour
             Globals.BandL4 = false;
             Globals.BandL5 = true;
             Globals.BandL6 = false;
-            Globals.BandMenuActive = true;
+            Globals.BandMenuHidden = true;
             Globals.GridActivated = true;
         }
         else
@@ -211,7 +211,7 @@ public class ButtonsManager : MonoBehaviour
             Globals.BandL4 = false;
             Globals.BandL5 = false;
             Globals.BandL6 = true;
-            Globals.BandMenuActive = true;
+            Globals.BandMenuHidden = true;
             Globals.GridActivated = true;
         }
         else

@@ -3,8 +3,8 @@ using UnityEngine;
 [System.Serializable]
 public class Globals : MonoBehaviour {
 
-    public static bool CropMenuActive = true;
-    public static bool BandMenuActive = true;
+    public static bool CropMenuHidden = true;
+    public static bool BandMenuHidden = true;
     
     /// <summary>
     /// Starts on square A1.

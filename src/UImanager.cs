@@ -10,7 +10,7 @@ using UnityEngine.UI;
 public class UImanager : MonoBehaviour
 {
     /// <summary>
-    /// Shown when Globals.CropMenuActive is false and hidden when it is true. Update sets it each
+    /// Shown when Globals.CropMenuHidden is false and hidden when it is true. Update sets it each
     /// frame, so changes made to it elsewhere are undone on the next frame.
     /// </summary>
     public GameObject CropMenu;
@@ -52,16 +52,13 @@ public class UImanager : MonoBehaviour
         // Builds the label from the current count each frame. For example, 12 biscuits shows "x
         // 12".
         FishBis.text = "x " + Globals.Biscuits;
-        // The flag is inverted relative to its name: a true CropMenuActive hides the menu.
-        // Anything that sets the flag has to expect this.
-        if (Globals.CropMenuActive) CropMenu.SetActive(false);
+        if (Globals.CropMenuHidden) CropMenu.SetActive(false);
         // The complement of the previous line, so exactly one of the two runs every frame.
-        if (!Globals.CropMenuActive) CropMenu.SetActive(true);
-        // Same inverted meaning as the crop menu: a true BandMenuActive hides BandMenu. This only
-        // applies while MainGame is true.
-        if (Globals.BandMenuActive && Globals.MainGame) BandMenu.SetActive(false);
+        if (!Globals.CropMenuHidden) CropMenu.SetActive(true);
+        // The band menu follows the same rule, but only while MainGame is true.
+        if (Globals.BandMenuHidden && Globals.MainGame) BandMenu.SetActive(false);
         // When MainGame is false, neither band line runs, and BandMenu keeps its last state.
-        if (!Globals.BandMenuActive && Globals.MainGame) BandMenu.SetActive(true);
+        if (!Globals.BandMenuHidden && Globals.MainGame) BandMenu.SetActive(true);
         SellText.text = "x " + Globals.SellAmount;
         if (Globals.SellMe) SellMenu.SetActive(true);
         if (!Globals.SellMe) SellMenu.SetActive(false);

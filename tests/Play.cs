@@ -16,7 +16,7 @@ static class Play
         PlayerPrefs.DeleteAll();
         foreach (var field in typeof(Globals).GetFields())
             field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
-        Globals.CropMenuActive = Globals.BandMenuActive = Globals.MainGame = true;
+        Globals.CropMenuHidden = Globals.BandMenuHidden = Globals.MainGame = true;
         Globals.GridAreaSelected = "A1";
         Globals.Level = 10;
         Globals.SellAmount = 5;
